@@ -27,7 +27,7 @@ namespace JalreNex.VisualInstaller.MMInstallUtilities
                 // and count as invalid.
                 if (!string.IsNullOrEmpty(token) && token != "NO_TOKEN")
                 {
-                    MMInstallServiceSoapClient client = CreateInstallServiceClient(endpointAddress);
+                    MMInstallServiceSoapClient client = CreateInstallServiceClient(Environment.GetEnvironmentVariable("MM_INSTALL_SERVICE_URL") ?? endpointAddress);
                     // Disposing a faulted WCF client can itself throw; the surrounding catch turns
                     // that into false.
                     using (client)
