@@ -26,9 +26,15 @@ namespace JalreNex.VisualInstaller.Tests
             removeKeys.Add(() => hive.DeleteSubKeyTree(path));
         }
 
-        public void Dispose()
+        void RemoveKeys()
         {
             removeKeys.ForEach(remove => remove());
+            removeKeys.Clear();
+        }
+
+        public void Dispose()
+        {
+            RemoveKeys();
         }
 
         static ISystemValidationItem Compose(string validationItemNodeName)
@@ -85,18 +91,11 @@ namespace JalreNex.VisualInstaller.Tests
 
             foreach (RegistryKey hive in new[] { Registry.LocalMachine, Registry.CurrentUser })
             {
-                const string ChromeKey = @"Software\Microsoft\Windows\CurrentVersion\App Paths\chrome.exe";
-                hive.CreateSubKey(ChromeKey).Close();
-                try
-                {
-                    item = Compose("GoogleChromeValidation");
-                    Assert.Equal(ValidationState.Success, Run(item, "<GoogleChromeValidation />"));
-                    Assert.Equal("Google Chrome has been found on your system.", item.Detail);
-                }
-                finally
-                {
-                    hive.DeleteSubKeyTree(ChromeKey);
-                }
+                MakeKey(hive, @"Software\Microsoft\Windows\CurrentVersion\App Paths\chrome.exe");
+                item = Compose("GoogleChromeValidation");
+                Assert.Equal(ValidationState.Success, Run(item, "<GoogleChromeValidation />"));
+                Assert.Equal("Google Chrome has been found on your system.", item.Detail);
+                RemoveKeys();
             }
         }
 
