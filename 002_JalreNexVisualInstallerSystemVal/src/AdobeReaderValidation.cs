@@ -128,7 +128,7 @@ namespace JalreNex.VisualInstaller.SystemValidation
             {
                 // State is only ever Success or Fail here, so the else branch that clears Detail
                 // is never taken and the version list is always appended.
-                this.Detail = this.Detail = "At least one of the supported versions of Adobe Reader or Adobe Acrobat was found on your system. Supported Versions:" + Environment.NewLine + Environment.NewLine;
+                this.Detail = "At least one of the supported versions of Adobe Reader or Adobe Acrobat was found on your system. Supported Versions:" + Environment.NewLine + Environment.NewLine;
             }
             else if (state == ValidationState.Fail)
             {
