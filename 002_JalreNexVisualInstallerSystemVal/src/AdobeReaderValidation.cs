@@ -145,9 +145,9 @@ namespace JalreNex.VisualInstaller.SystemValidation
                 // and Plattform on each.
                 foreach (XmlElement element in this.ValidationItemNode.ChildNodes)
                 {
-                    string version = element.Attributes["DisplayName"].Value;
+                    string displayName = element.Attributes["DisplayName"].Value;
                     String plattform = element.Attributes["Plattform"].Value;
-                    this.Detail = this.Detail + String.Format("  - {0}, {1}{2}", version, plattform, Environment.NewLine);
+                    this.Detail = this.Detail + String.Format("  - {0}, {1}{2}", displayName, plattform, Environment.NewLine);
                 }
             }
             this.RaiseCompleted(state);
