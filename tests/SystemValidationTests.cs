@@ -141,7 +141,7 @@ namespace JalreNex.VisualInstaller.Tests
                 }
                 catch (Win32Exception)
                 {
-                    // Mono on Linux can't open a URL through the shell (../shared/JOBS.md); no success is reported then.
+                    // Mono on Linux can't open a URL through the shell (see README); no success is reported then.
                     Assert.Null(result);
                 }
             }
