@@ -110,14 +110,14 @@ namespace JalreNex.VisualInstaller.SystemValidation
                     bool check64 = (plattform == "64Bit") || (plattform == "Any");
                     // The non-short-circuit | opens all four keys even after one is found. Any
                     // Reader or Acrobat Installer key in either hive counts as installed.
-                    if ((check32) && ((KeyExists(Registry.LocalMachine, String.Format("SOFTWARE\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (KeyExists(Registry.CurrentUser, String.Format("SOFTWARE\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (KeyExists(Registry.LocalMachine, String.Format("SOFTWARE\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion))) | (KeyExists(Registry.CurrentUser, String.Format("SOFTWARE\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion)))))
+                    if ((check32) && ((RegistryKeys.Exists(Registry.LocalMachine, String.Format("SOFTWARE\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (RegistryKeys.Exists(Registry.CurrentUser, String.Format("SOFTWARE\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (RegistryKeys.Exists(Registry.LocalMachine, String.Format("SOFTWARE\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion))) | (RegistryKeys.Exists(Registry.CurrentUser, String.Format("SOFTWARE\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion)))))
                     {
                         state = ValidationState.Success;
                         // The first matching supported version ends the search; later elements are
                         // never probed.
                         break;
                     }
-                    else if ((check64) && ((KeyExists(Registry.LocalMachine, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (KeyExists(Registry.CurrentUser, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (KeyExists(Registry.LocalMachine, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion))) | (KeyExists(Registry.CurrentUser, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion)))))
+                    else if ((check64) && ((RegistryKeys.Exists(Registry.LocalMachine, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (RegistryKeys.Exists(Registry.CurrentUser, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Acrobat Reader\\{0}\\Installer", xversion))) | (RegistryKeys.Exists(Registry.LocalMachine, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion))) | (RegistryKeys.Exists(Registry.CurrentUser, String.Format("SOFTWARE\\Wow6432Node\\Adobe\\Adobe Acrobat\\{0}\\Installer", xversion)))))
                     {
                         state = ValidationState.Success;
                         break;
@@ -165,15 +165,6 @@ namespace JalreNex.VisualInstaller.SystemValidation
             // Success once the process starts, whatever the user does next.
             Process.Start("https://get.adobe.com/reader/");
             this.RaiseHelpActionCompleted(HelpActionResult.Success, "Finish");
-        }
-
-        // Opens the key only to see that it exists, and closes it again.
-        private static bool KeyExists(RegistryKey hive, string name)
-        {
-            using (RegistryKey key = hive.OpenSubKey(name))
-            {
-                return key != null;
-            }
         }
 
     }

@@ -75,7 +75,7 @@ namespace JalreNex.VisualInstaller.SystemValidation
             // The App Paths registration for chrome.exe is checked in both the machine and the
             // user hive, because a per-user install registers under the current user only. The
             // non-short-circuit | opens both keys every time.
-            if ((KeyExists(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\chrome.exe")) | (KeyExists(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\App Paths\chrome.exe")))
+            if ((RegistryKeys.Exists(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\chrome.exe")) | (RegistryKeys.Exists(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\App Paths\chrome.exe")))
             {
                 this.Detail = "Google Chrome has been found on your system.";
                 state = ValidationState.Success;
@@ -100,15 +100,6 @@ namespace JalreNex.VisualInstaller.SystemValidation
             Process.Start("https://www.google.com/intl/en/chrome/browser/desktop/");
             // The help action counts as successful as soon as the download page opens.
             this.RaiseHelpActionCompleted(HelpActionResult.Success, "Finish help");
-        }
-
-        // Opens the key only to see that it exists, and closes it again.
-        private static bool KeyExists(RegistryKey hive, string name)
-        {
-            using (RegistryKey key = hive.OpenSubKey(name))
-            {
-                return key != null;
-            }
         }
 
     }
